@@ -41,10 +41,12 @@ namespace UnityEngine {
 		public static GameObject Find (string name)
 		{
 			for (int i = all.Count - 1; i >= 0; i--) {
+				if (all[i].name != name)
+					continue;
 				Transform t = all[i].transform;
 				while (t != null && t.gameObject.activeSelf)
 					t = t.parent;
-				if (t == null && all[i].name == name)
+				if (t == null)
 					return all[i];
 			}
 			return null;
