@@ -23,7 +23,7 @@ public class GameUI : MonoBehaviour {
 	{
 		WorldSerializer.SaveMap ("TheMap");
 		// Position is rounded to whole units, so pos.txt holds integers.
-		GetComponent<InventoryManager> ().Save2 (Mathf.RoundToInt(transform.position.x), Mathf.RoundToInt(transform.position.y), Mathf.RoundToInt(transform.position.z));
+		GetComponent<InventoryManager> ().SavePosition (Mathf.RoundToInt(transform.position.x), Mathf.RoundToInt(transform.position.y), Mathf.RoundToInt(transform.position.z));
 	}
 
 	/// <summary>

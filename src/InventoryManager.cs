@@ -102,7 +102,7 @@ public class InventoryManager : MonoBehaviour {
 		GetComponent<GameUI>().UpdateTextInventory ();
 	}
 
-	public void Save2(int x, int y, int z)
+	public void SavePosition(int x, int y, int z)
 	{
 		File.WriteAllText (Application.persistentDataPath + "/pos.txt", x.ToString() + "," + y.ToString() + "," + z.ToString());
 	}
