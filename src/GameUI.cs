@@ -58,14 +58,14 @@ public class GameUI : MonoBehaviour {
 			invpage = 2;
 			change.GetComponent<Image>().sprite = left;
 			// Runs after the page flags change, so the new page's texts get filled.
-			GetComponent<GameUI>().UpdateTextInventory();
+			UpdateTextInventory();
 		}
 		else {
 			inv1.SetActive (true);
 			inv2.SetActive (false);
 			invpage = 1;
 			change.GetComponent<Image>().sprite = right;
-			GetComponent<GameUI> ().UpdateTextInventory ();
+			UpdateTextInventory ();
 		}
 	}
 }

@@ -93,7 +93,7 @@ public class InventoryManager : MonoBehaviour {
 		string data = string.Empty;
 		// Always writes nine fields, so invFile must hold at least nine entries.
 		for (int i = 0; i <= 8; i++) {
-			data += invFile[i].ToString();
+			data += invFile[i];
 			if (i!=8)
 				data += ",";
 		}
